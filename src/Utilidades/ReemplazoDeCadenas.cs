@@ -7,7 +7,7 @@ namespace Dalrazo.Utilidades
     {
         public static string ReemplazaUltima(this string p_origen, string p_busqueda, string p_reemplazo)
         {
-            var t_indice = p_origen.LastIndexOf(p_busqueda);
+            var t_indice = p_origen.LastIndexOf(p_busqueda, StringComparison.Ordinal);
 
             if (t_indice == -1)
                 return p_origen;
