@@ -35,90 +35,83 @@ namespace Dalrazo.Utilidades
 
                     while (*t_iteradorExpresion != '\0')
                     {
+                        while (*t_iteradorExpresion == '%' || *t_iteradorExpresion == '_')
+                        {
+                            if (*t_iteradorExpresion == '%')
+                            {
+                                t_extendido = true;
+                            }
+
+                            // El caracter '_' consume un caracter y avanza el cursor de la cadena:
+
+                            if (*t_iteradorExpresion == '_')
+                            {
+                                // Si la cadena terminó, el '_' no tiene caracter que consumir:
+
+                                if (*t_iteradorCadena == '\0')
+                                    return false;
+
+                                t_iteradorCadena++;
+                            }
+
+                            // Apuntamos al último caracter expandido, que es un '_' o un '%':
+
+                            if (t_extendido)
+                            {
+                                t_iteradorNuevo = t_iteradorExpresion;
+                            }
+
+                            t_iteradorExpresion++;
+                        }
+
                         // Busca uno a uno los caracteres. Si encuentra un caracter de escape, evita que el siguiente
                         // caracter sea interpretado como de control:
 
                         if (*t_iteradorExpresion == '\\' && (t_iteradorExpresion[1] == '%' || t_iteradorExpresion[1] == '_' || t_iteradorExpresion[1] == '\\'))
-                        {
                             t_iteradorExpresion++;
 
-                            if (!Iguales(*t_iteradorExpresion, *t_iteradorCadena))
-                                return false;
-                        }
-                        else
+                        if (t_extendido)
                         {
-                            while (*t_iteradorExpresion == '%' || *t_iteradorExpresion == '_')
-                            {
-                                if (*t_iteradorExpresion == '%')
-                                {
-                                    t_extendido = true;
-                                }
+                            while (*t_iteradorCadena != '\0' && !Iguales(*t_iteradorExpresion, *t_iteradorCadena))
+                                t_iteradorCadena++;
 
-                                // El caracter '_' consume un caracter y avanza el cursor de la cadena:
+                            // Revisa los fines de cadena (final sin explansión, con explansión abierta o con explansión cerrada):
 
-                                if (*t_iteradorExpresion == '_')
-                                {
-                                    // Si la cadena terminó, el '_' no tiene caracter que consumir:
+                            if (*t_iteradorCadena == '\0' && *t_iteradorExpresion == '\0')
+                                return true;
+                            else if (*t_iteradorCadena == '\0' && *t_iteradorExpresion != '\0')
+                                return false;
 
-                                    if (*t_iteradorCadena == '\0')
-                                        return false;
+                            // Empieza a apuntar al primer caracter luego de la terminación:
 
-                                    t_iteradorCadena++;
-                                }
+                            t_iteradorApoyo = t_iteradorCadena;
 
-                                // Apuntamos al último caracter expandido, que es un '_' o un '%':
+                            // Deja el estado de extenión para la próxima iteración:
 
-                                if (t_extendido)
-                                {
-                                    t_iteradorNuevo = t_iteradorExpresion;
-                                }
+                            t_extendido = false;
+                        }
 
-                                t_iteradorExpresion++;
-                            }
+                        // Evalúa si la expresión tiene un caracter formado por dos símbolos (ej. '_A') y se compara contra otro
+                        // igual en la cadena (ej. 'BA'). Aquí el '_' se resuelve contra 'B' funcionando como expandido pero avanzando
+                        // el cursor (hay una resolución arriba) y se compara el último símblo 'A'
 
-                            if (t_extendido)
-                            {
-                                while (*t_iteradorCadena != '\0' && !Iguales(*t_iteradorExpresion, *t_iteradorCadena))
-                                    t_iteradorCadena++;
-
-                                // Revisa los fines de cadena (final sin explansión, con explansión abierta o con explansión cerrada):
-
-                                if (*t_iteradorCadena == '\0' && *t_iteradorExpresion == '\0')
-                                    return true;
-                                else if (*t_iteradorCadena == '\0' && *t_iteradorExpresion != '\0')
-                                    return false;
-
-                                // Empieza a apuntar al primer caracter luego de la terminación:
-
-                                t_iteradorApoyo = t_iteradorCadena;
-
-                                // Deja el estado de extenión para la próxima iteración:
-
-                                t_extendido = false;
-                            }
-
-                            // Evalúa si la expresión tiene un caracter formado por dos símbolos (ej. '_A') y se compara contra otro
-                            // igual en la cadena (ej. 'BA'). Aquí el '_' se resuelve contra 'B' funcionando como expandido pero avanzando
-                            // el cursor (hay una resolución arriba) y se compara el último símblo 'A'
-
-                            if (!Iguales(*t_iteradorExpresion, *t_iteradorCadena) || (t_iteradorExpresion[1] == '\0' && t_iteradorCadena[1] != '\0'))
-                            {
-                                // Al encontrar que no hay coincidencia y ni explansion final
-                                // no podemos continuar comparando
+                        if (!Iguales(*t_iteradorExpresion, *t_iteradorCadena) || (t_iteradorExpresion[1] == '\0' && t_iteradorCadena[1] != '\0'))
+                        {
+                            // Al encontrar que no hay coincidencia y ni explansion final
+                            // no podemos continuar comparando
                                 
-                                if (*t_iteradorApoyo == '\0' || t_iteradorApoyo[1] == '\0')
-                                {
-                                    return false;
-                                }
-
-                                // Retrocede en la cadena hasta donde se abrió la última 
-                                // expansión y retoma desde ahí las comparaciones activando
-                                // el estado de extendido:
-
-                                t_iteradorCadena = t_iteradorApoyo;
-                                t_iteradorExpresion = t_iteradorNuevo;
-                                t_extendido = true;
+                            if (*t_iteradorApoyo == '\0' || t_iteradorApoyo[1] == '\0')
+                            {
+                                return false;
                             }
+
+                            // Retrocede en la cadena hasta donde se abrió la última 
+                            // expansión y retoma desde ahí las comparaciones activando
+                            // el estado de extendido:
+
+                            t_iteradorCadena = t_iteradorApoyo;
+                            t_iteradorExpresion = t_iteradorNuevo;
+                            t_extendido = true;
                         }
 
                         t_iteradorCadena++;
