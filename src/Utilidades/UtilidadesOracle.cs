@@ -91,6 +91,11 @@ namespace Dalrazo.Utilidades
                             t_extendido = false;
                         }
 
+                        // Si la expresión y la cadena terminaron juntas (ej. tras un '_' final), coinciden:
+
+                        if (*t_iteradorExpresion == '\0' && *t_iteradorCadena == '\0')
+                            return true;
+
                         // Evalúa si la expresión tiene un caracter formado por dos símbolos (ej. '_A') y se compara contra otro
                         // igual en la cadena (ej. 'BA'). Aquí el '_' se resuelve contra 'B' funcionando como expandido pero avanzando
                         // el cursor (hay una resolución arriba) y se compara el último símblo 'A'
