@@ -9,9 +9,7 @@ namespace Dalrazo.Utilidades
         var t_caracter1 = new String(p_caracter1, 1);
         var t_caracter2 = new String(p_caracter2, 1);
 
-          var t_iguales = String.Equals(t_caracter1, t_caracter2, StringComparison.CurrentCultureIgnoreCase);
-
-          return t_iguales;
+          return String.Equals(t_caracter1, t_caracter2, StringComparison.CurrentCultureIgnoreCase);
         }
 
         public static bool OracleLike(this string p_texto, string p_patron)
@@ -23,15 +21,15 @@ namespace Dalrazo.Utilidades
             {
                 fixed (char* t_cadena = p_texto, 
                              t_expresion = p_patron,
-                             t_apoyo = string.Empty,
-                             t_senNuevo = string.Empty)
+                             t_nuevo = string.Empty,
+                             t_apoyo = string.Empty)
                 {
                     bool t_extendido = false;
 
                     char* t_iteradorCadena = t_cadena;
                     char* t_iteradorExpresion = t_expresion; 
-                    char* t_iteradorNuevo = t_apoyo;
-                    char* t_iteradorApoyo = t_senNuevo;
+                    char* t_iteradorNuevo = t_nuevo;
+                    char* t_iteradorApoyo = t_apoyo;
 
                     while (*t_iteradorExpresion != '\0')
                     {
