@@ -11,10 +11,10 @@ namespace Dalrazo.Utilidades
         public static string ValorEnum(this Enum p_valor)
         {
             var t_tipo = p_valor.GetType();
-            var t_nombreValor = Enum.GetName(p_valor.GetType(), p_valor);
+            var t_nombreValor = Enum.GetName(t_tipo, p_valor);
             var t_infoMiembro = t_tipo.GetMember(t_nombreValor)[0];
             var t_nombresMiembrosEnumerado = t_infoMiembro.GetCustomAttributes(typeof(EnumMemberAttribute), false).Cast<EnumMemberAttribute>().Select(p_enumMember => p_enumMember.Value).Concat(
-                                             t_infoMiembro.GetCustomAttributes(typeof(XmlEnumAttribute), false).Cast<XmlEnumAttribute>().Select(p_enumMember => p_enumMember.Name));
+                                             t_infoMiembro.GetCustomAttributes(typeof(XmlEnumAttribute), false).Cast<XmlEnumAttribute>().Select(p_xmlEnum => p_xmlEnum.Name));
             var t_valorMiembro = t_nombresMiembrosEnumerado.FirstOrDefault();
 
             return t_valorMiembro ?? t_nombreValor;
