@@ -11,7 +11,7 @@ namespace Dalrazo.Utilidades
           var t_tipo = p_valores.GetType();
           var t_propiedades = t_tipo.GetProperties();
 
-          return Interpola(p_cadena, t_propiedades.Select(p => (p.Name, p.GetValue(p_valores))));
+          return Interpola(p_cadena, t_propiedades.Select(p_propiedad => (p_propiedad.Name, p_propiedad.GetValue(p_valores))));
         }
         
         public static string Interpola(this string p_cadena, IEnumerable<(string Nombre, Object Valor)> p_valores) =>
@@ -19,9 +19,8 @@ namespace Dalrazo.Utilidades
         
         public static string Interpola(this IEnumerable<(string Nombre, Object Valor)> p_valores, string p_cadena)
         {
-          var t_resultado = p_valores.Aggregate(p_cadena, 
+          return p_valores.Aggregate(p_cadena, 
                                            (p_resultado, p_propiedad) => p_resultado.Replace(@"{" + p_propiedad.Nombre + @"}", Convert.ToString(p_propiedad.Valor), StringComparison.OrdinalIgnoreCase));
-          return t_resultado;
         }
         
         public static (string, string) Interpola(this Object p_valores, string p_cadena1, string p_cadena2)
