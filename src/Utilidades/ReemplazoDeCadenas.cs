@@ -12,9 +12,7 @@ namespace Dalrazo.Utilidades
             if (t_indice == -1)
                 return p_origen;
             
-            var t_resultado = p_origen.Remove(t_indice, p_busqueda.Length).Insert(t_indice, p_reemplazo);
-
-            return t_resultado;
+            return p_origen.Remove(t_indice, p_busqueda.Length).Insert(t_indice, p_reemplazo);
         }
     }
 }
